@@ -11,7 +11,7 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext
     /// Front for the sale-provider operations. Every call runs through a RunServerQuery subclass,
     /// so failures come back as coded responses instead of exceptions.
     /// </summary>
-    internal class SaleProviderService : BaseServiceProvider
+    public class SaleProviderService : BaseServiceProvider
     {
         private readonly Guid branchOfficeId;
         /// <summary>

@@ -1,3 +1,4 @@
+using VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.Entity;
 using VallaLio.Solution.LoyaltyPosProvider.Service.Response;
 
 namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.Response

@@ -208,7 +208,7 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         {
             if (query != null)
             {
-                return query.Select(r => new e0.ExchangeOption()
+                return query.Select(r => new e0.ExchangeOptionDetailed()
                 {
                     Id = r.Id,
                     Points = r.Points,
