@@ -19,7 +19,7 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.Code.Tables
 
         public readonly Entry Ok = new Entry(0, "Ok");
         public readonly Entry Fail = new Entry(1, "The call failed");
-        public readonly Entry EndpointNotFoundException = new Entry(2, "The server's address was not found");
+        public readonly Entry EndpointNotFoundException = new Entry(2, "The server address was not found");
         public readonly Entry ProtocoloException = new Entry(3, "The server answered outside the protocol");
         public readonly Entry SecurityNegotiationException = new Entry(4, "The security negotiation with the server failed");
         public readonly Entry MessageSecurityException = new Entry(5, "The server refused the credentials");
