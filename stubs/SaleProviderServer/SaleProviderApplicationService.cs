@@ -154,14 +154,14 @@ namespace VallaLio.Solution.LoyaltyApplication.Service.SaleProviderServer
 
         public SaleProviderPromotionListResponseDto QueryActiveCustomerPromotion(Guid customerId, string timeZone, Guid branchOfficeId)
         {
-            var now = LocalNow(timeZone);
             SaleProviderCustomerDto customer;
             lock (gate)
                 customer = data.Customers.FirstOrDefault(c => c.Id == customerId);
             if (customer == null)
                 return new SaleProviderPromotionListResponseDto { BusinessRules = Rules(101, "No customer has the id " + customerId) };
-            var promotions = data.Promotions.Where(p => IsActive(p, now) && (customer.IsLoyalHere || !p.OnlyLoyal));
-            return new SaleProviderPromotionListResponseDto { Promotions = promotions.Select(Summary).ToArray(), BusinessRules = Rules() };
+            var active = QueryActivePromotion(timeZone, branchOfficeId);
+            active.Promotions = active.Promotions.Where(p => customer.IsLoyalHere || !p.OnlyLoyal).ToArray();
+            return active;
         }
 
         public SaleProviderArticleResponseDto GetArticle(int articleId, Guid branchOfficeId)
