@@ -20,6 +20,6 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.PosProviderContext.Respon
         /// </summary>
         public ActiveCustomerPromotionResponse() { }
 
-        public ActiveCustomerPromotionResponse(ResponseData responseData, ResponseData businessData) : base(responseData, businessData) { }
+        public ActiveCustomerPromotionResponse(ResponseData responseData, ResponseData[] businessData = null) : base(responseData, businessData) { }
     }
 }

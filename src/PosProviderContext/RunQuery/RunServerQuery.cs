@@ -147,7 +147,14 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.PosProviderContext.RunQue
                         // Close on a faulted channel throws, so a faulted channel is aborted; the
                         // using block's Dispose still runs afterwards.
                         if (saleSvc.State == System.ServiceModel.CommunicationState.Faulted) saleSvc.Abort();
-                        else saleSvc.Close();
+                        else
+                        {
+                            // A Close that times out or fails after the command aborts instead,
+                            // so the response already received is kept.
+                            try { saleSvc.Close(); }
+                            catch (System.ServiceModel.CommunicationException) { saleSvc.Abort(); }
+                            catch (TimeoutException) { saleSvc.Abort(); }
+                        }
                     }
                 }
             }
