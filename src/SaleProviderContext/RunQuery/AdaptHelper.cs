@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using r0 = VallaLio.Solution.LoyaltyApplication.Service.SaleProviderContext;
-using e0 = VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.Entity;
+using VallaLio.Solution.LoyaltyApplication.Service.SaleProviderContext;
 
 namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQuery
 {
     /// <summary>
-    /// Maps between the service DTOs (r0) and the till-side entities (e0). Nullable DTO values
+    /// Maps between the service DTOs and the till-side entities. Nullable DTO values
     /// become sentinels on the entity side: 0 for ids and counts, DateTime.MinValue for dates, null
     /// for absent Guids, which are carried as strings.
     /// </summary>
@@ -18,11 +17,11 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         /// Returns null for a null DTO. Guid ids become strings here, and CreatedDate keeps only
         /// the DateTime part of the DateTimeOffset, so the offset is dropped.
         /// </summary>
-        public static e0.Customer CustomerFromDto(r0.SaleProviderCustomerDto dto)
+        public static Entity.Customer CustomerFromDto(SaleProviderCustomerDto dto)
         {
             if (dto != null)
             {
-                return new e0.Customer
+                return new Entity.Customer
                     {
                         Id = dto.Id.ToString(),
                         Apartment = dto.Apartment,
@@ -60,11 +59,11 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         /// Returns null for a null DTO. Detail is enumerated without a check, so a DTO with a null
         /// Detail throws ArgumentNullException.
         /// </summary>
-        public static e0.Sale SaleFromDto(r0.SaleProviderSaleDto dto)
+        public static Entity.Sale SaleFromDto(SaleProviderSaleDto dto)
         {
             if (dto != null)
             {
-                return new e0.Sale
+                return new Entity.Sale
                 {
                     Id = dto.Id,
                     CardNumber = dto.CardNumber,
@@ -73,7 +72,7 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
                     CustomerUidCode = dto.CustomerUidCode,
                     CustomerUidSerie = dto.CustomerUidSerie,
                     Delivery = dto.Delivery,
-                    Detail = dto.Detail.Select(r => new e0.SaleDetail()
+                    Detail = dto.Detail.Select(r => new Entity.SaleDetail()
                     {
                         Id = r.Id,
                         Amount = r.Amount,
@@ -97,9 +96,9 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         /// CustomerId and each SalePromotionId must be null or a parseable Guid string, otherwise
         /// Guid.Parse throws FormatException.
         /// </summary>
-        public static r0.SaleProviderSaleDto SaleToDto(e0.Sale sale)
+        public static SaleProviderSaleDto SaleToDto(Entity.Sale sale)
         {
-            return new r0.SaleProviderSaleDto
+            return new SaleProviderSaleDto
                 {
                     Id = sale.Id,
                     CardNumber = sale.CardNumber,
@@ -108,7 +107,7 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
                     CustomerUidCode = sale.CustomerUidCode,
                     CustomerUidSerie = sale.CustomerUidSerie,
                     Delivery = sale.Delivery,
-                    Detail = sale.Detail.Select(r => new r0.SaleProviderSaleDetailDto()
+                    Detail = sale.Detail.Select(r => new SaleProviderSaleDetailDto()
                     {
                         Id = r.Id,
                         Amount = r.Amount,
@@ -128,16 +127,16 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         /// null check, so a null CustomerId, like any non-Guid CustomerId or
         /// ExchangeExchangeOptionId, makes Guid.Parse throw.
         /// </summary>
-        public static r0.SaleProviderExchangeDto ExchangeToDto(e0.Exchange exchange)
+        public static SaleProviderExchangeDto ExchangeToDto(Entity.Exchange exchange)
         {
             if (exchange != null)
             {
-                return new r0.SaleProviderExchangeDto
+                return new SaleProviderExchangeDto
                     {
                         Id = exchange.Id,
                         CustomerCardId = exchange.CustomerCardId == 0 ? (int?)null : exchange.CustomerCardId,
                         CustomerId = Guid.Parse(exchange.CustomerId),
-                        Detail = exchange.Detail.Select(r => new r0.SaleProviderExchangeDetailDto()
+                        Detail = exchange.Detail.Select(r => new SaleProviderExchangeDetailDto()
                         {
                             Id = r.Id,
                             Amount = r.Amount,
@@ -156,16 +155,16 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         /// This is the inverse of ExchangeToDto. Guids are turned into strings here, so that
         /// mapping back with Guid.Parse succeeds.
         /// </summary>
-        public static e0.Exchange ExchangeFromDto(r0.SaleProviderExchangeDto dto)
+        public static Entity.Exchange ExchangeFromDto(SaleProviderExchangeDto dto)
         {
             if (dto != null)
             {
-                return new e0.Exchange
+                return new Entity.Exchange
                     {
                         Id = dto.Id,
                         CustomerCardId = dto.CustomerCardId == null ? 0 : dto.CustomerCardId.Value,
                         CustomerId = dto.CustomerId.ToString(),
-                        Detail = dto.Detail.Select(r => new e0.ExchangeDetail()
+                        Detail = dto.Detail.Select(r => new Entity.ExchangeDetail()
                         {
                             Id = r.Id,
                             Amount = r.Amount,
@@ -185,11 +184,11 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         /// A null sequence gives null, not an empty array. The query is enumerated once, by
         /// ToArray.
         /// </summary>
-        public static e0.Article[] ArticleListFromDto(IEnumerable<r0.SaleProviderArticleDto> query)
+        public static Entity.Article[] ArticleListFromDto(IEnumerable<SaleProviderArticleDto> query)
         {
             if (query != null)
             {
-                return query.Select(r => new e0.Article()
+                return query.Select(r => new Entity.Article()
                 {
                     Id = r.Id,
                     Points = r.Points,
@@ -204,11 +203,11 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         /// Absent ActivatedDate and Quantity become DateTime.MinValue and 0. This means a Quantity
         /// of 0 cannot be told apart from a missing one.
         /// </summary>
-        public static e0.ExchangeOption[] ExchangeOptionDetailedListFromDto(IEnumerable<r0.SaleProviderExchangeOptionDto> query)
+        public static Entity.ExchangeOption[] ExchangeOptionDetailedListFromDto(IEnumerable<SaleProviderExchangeOptionDto> query)
         {
             if (query != null)
             {
-                return query.Select(r => new e0.ExchangeOptionDetailed()
+                return query.Select(r => new Entity.ExchangeOptionDetailed()
                 {
                     Id = r.Id,
                     Points = r.Points,
@@ -224,11 +223,11 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
             return null;
         }
 
-        public static e0.Promotion[] PromotionListFromDto(IEnumerable<r0.SaleProviderPromotionDto> query)
+        public static Entity.Promotion[] PromotionListFromDto(IEnumerable<SaleProviderPromotionDto> query)
         {
             if (query != null)
             {
-                return query.Select(r => new e0.Promotion()
+                return query.Select(r => new Entity.Promotion()
                 {
                     Id = r.Id,
                     Points = r.Points,
@@ -244,11 +243,11 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         /// The weekday flags, Holiday and the ValidSince/ValidTo minute window are copied as they
         /// are, and no validation is done here.
         /// </summary>
-        public static e0.PromotionDetailed[] PromotionDetailedListFromDto(IEnumerable<r0.SaleProviderPromotionDetailedDto> query)
+        public static Entity.PromotionDetailed[] PromotionDetailedListFromDto(IEnumerable<SaleProviderPromotionDetailedDto> query)
         {
             if (query != null)
             {
-                return query.Select(r => new e0.PromotionDetailed()
+                return query.Select(r => new Entity.PromotionDetailed()
                 {
                     Id = r.Id,
                     Points = r.Points,
@@ -275,11 +274,11 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
             return null;
         }
 
-        public static e0.Article ArticleFromDto(r0.SaleProviderArticleDto dto)
+        public static Entity.Article ArticleFromDto(SaleProviderArticleDto dto)
         {
             if (dto != null)
             {
-                return new e0.Article
+                return new Entity.Article
                 {
                     Id = dto.Id,
                     Points = dto.Points,
@@ -294,11 +293,11 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         /// <summary>
         /// Id and FranchiseGroupId are turned into strings, and Code is passed through unchanged.
         /// </summary>
-        public static e0.BranchOffice BranchOfficeFromDto(r0.SaleProviderBranchOfficeDto dto)
+        public static Entity.BranchOffice BranchOfficeFromDto(SaleProviderBranchOfficeDto dto)
         {
             if (dto != null)
             {
-                return new e0.BranchOffice
+                return new Entity.BranchOffice
                 {
                     Id = dto.Id.ToString(),
                     Name = dto.Name,
