@@ -15,10 +15,9 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
             // A customer id that does not parse is still sent, as the default Guid, instead of
             // being rejected here.
             Guid.TryParse((string)args[0], out var customerGuid);
-            var localNow = (string)args[1];
             // args[1] is the serialized local time zone string and args[2] is the branch office
             // id.
-            var response = service.QueryActiveCustomerPromotion(customerGuid, localNow, (System.Guid)args[2]);
+            var response = service.QueryActiveCustomerPromotion(customerGuid, (string)args[1], (System.Guid)args[2]);
 
             var result = new ActivePromotionResponse(null, response.BusinessRules.Select(r => new ResponseData { Code = r.Code, Message = r.Message }).ToArray())
             {

@@ -12,8 +12,7 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.RunQu
         protected override AvailablePromotionResponse RunCommand(SaleProviderSvcProxy service, params object[] args)
         {
             // args[0] is the serialized local time zone string that SaleProviderService passes in.
-            var localNow = (string)args[0];
-            var response = service.QueryAvailablePromotion(localNow, (System.Guid)args[1]);
+            var response = service.QueryAvailablePromotion((string)args[0], (System.Guid)args[1]);
 
             // Uses the detailed promotion list adapter, unlike the active-promotion queries.
             var result = new AvailablePromotionResponse(null, response.BusinessRules.Select(r => new ResponseData { Code = r.Code, Message = r.Message }).ToArray())
