@@ -24,7 +24,7 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.SaleProviderContext.Respo
         }
 
         /// <summary>
-        /// Opciones de Intercambio de Puntos encontrados para la Operaciön solicitada.
+        /// Opciones de Intercambio de Puntos encontrados para la Operación solicitada.
         /// </summary>
         public ExchangeOption[] ExchangeOptions { get; set; }
     }
