@@ -7,8 +7,8 @@ using Xunit;
 namespace VallaLio.Solution.LoyaltyPosProvider.Service.Tests
 {
     /// <summary>
-    /// The error paths of RunServerQuery that every job rests on: trouble with the server comes back
-    /// as a coded Response, the server's business rules in Business.
+    /// The error paths of RunServerQuery that every call of SaleProviderService rests on: trouble with
+    /// the server comes back as a coded Response, the server's business rules in Business.
     /// </summary>
     [Collection("Server")]
     public class RunServerQueryTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace VallaLio.Solution.LoyaltyPosProvider.Service.Tests
 {
     /// <summary>
-    /// One test a job of SaleProviderService, against the stand-in server and its data file.
+    /// One test for each call of SaleProviderService, against the stand-in server and its data file.
     /// </summary>
     [Collection("Server")]
     public class SaleProviderServiceTests
