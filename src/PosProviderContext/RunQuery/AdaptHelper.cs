@@ -43,8 +43,8 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.PosProviderContext.RunQue
                     FormDate = dto.FormDate,
                     GenderCode = dto.GenderCode,
                     IsLoyalHere = dto.IsLoyalHere,
-                    LastBuyDate = dto.LastBuyDate.HasValue?dto.LastBuyDate.Value.DateTime : new DateTime(),
-                    LastBuyHereDate = dto.LastBuyHereDate.HasValue ? dto.LastBuyHereDate.Value.DateTime : new DateTime(),
+                    LastBuyDate = dto.LastBuyDate.HasValue?dto.LastBuyDate.Value.DateTime : DateTime.MinValue,
+                    LastBuyHereDate = dto.LastBuyHereDate.HasValue ? dto.LastBuyHereDate.Value.DateTime : DateTime.MinValue,
                     LastName = dto.LastName,
                     Neighborhood = dto.Neighborhood,
                     OtherCity = dto.OtherCity,
@@ -74,7 +74,7 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.PosProviderContext.RunQue
                     Id = dto.Id,
                     CardNumber = dto.CardNumber,
                     CustomerCardId = dto.CustomerCardId.HasValue?dto.CustomerCardId.Value : 0,
-                    CustomerId = dto.CustomerId.HasValue ? dto.CustomerId.Value : new Guid(),
+                    CustomerId = dto.CustomerId.HasValue ? dto.CustomerId.Value : Guid.Empty,
                     CustomerUidCode = dto.CustomerUidCode,
                     CustomerUidSerie = dto.CustomerUidSerie,
                     Delivery = dto.Delivery,
@@ -85,11 +85,11 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.PosProviderContext.RunQue
                         ArticleId = r.ArticleId.HasValue?r.ArticleId.Value:0,
                         PosArticleRef = r.PosArticleRef,
                         PromotionId = r.PromotionId.HasValue ? r.PromotionId.Value : 0,
-                        SalePromotionId = r.SalePromotionId.HasValue ? r.SalePromotionId.Value : new Guid()
+                        SalePromotionId = r.SalePromotionId.HasValue ? r.SalePromotionId.Value : Guid.Empty
                     }).ToArray(),
                     PaymentTypeCode = dto.PaymentTypeCode,
                     Points = dto.Points,
-                    SaleDate = dto.SaleDate == null ? new DateTime():dto.SaleDate.Value.DateTime
+                    SaleDate = dto.SaleDate == null ? DateTime.MinValue:dto.SaleDate.Value.DateTime
                     };
             else
                 return null;
@@ -107,8 +107,8 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.PosProviderContext.RunQue
                 {
                     Id = sale.Id,
                     CardNumber = sale.CardNumber,
-                    CustomerCardId = sale.CustomerCardId==0?new int?():sale.CustomerCardId,
-                    CustomerId = sale.CustomerId==new Guid()?new Guid?():sale.CustomerId,
+                    CustomerCardId = sale.CustomerCardId==0?(int?)null:sale.CustomerCardId,
+                    CustomerId = sale.CustomerId==Guid.Empty?(Guid?)null:sale.CustomerId,
                     CustomerUidCode = sale.CustomerUidCode,
                     CustomerUidSerie = sale.CustomerUidSerie,
                     Delivery = sale.Delivery,
@@ -116,14 +116,14 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.PosProviderContext.RunQue
                     {
                         Id = r.Id,
                         Amount = r.Amount,
-                        ArticleId = r.ArticleId == 0 ?new int?() : r.ArticleId,
+                        ArticleId = r.ArticleId == 0 ?(int?)null : r.ArticleId,
                         PosArticleRef = r.PosArticleRef,
-                        PromotionId = r.PromotionId == 0 ? new int?() : r.PromotionId,
-                        SalePromotionId = r.SalePromotionId==new Guid()?new Guid?():r.SalePromotionId
+                        PromotionId = r.PromotionId == 0 ? (int?)null : r.PromotionId,
+                        SalePromotionId = r.SalePromotionId==Guid.Empty?(Guid?)null:r.SalePromotionId
                     }).ToList(),
                     PaymentTypeCode = sale.PaymentTypeCode,
                     Points = sale.Points,
-                    SaleDate = sale.SaleDate == null ? new DateTimeOffset?() : sale.SaleDate.Value
+                    SaleDate = sale.SaleDate == null ? (DateTimeOffset?)null : sale.SaleDate.Value
                             
                 };
             else
@@ -139,7 +139,7 @@ namespace VallaLio.Solution.LoyaltyPosProvider.Service.PosProviderContext.RunQue
                 return new SaleProviderExchangeDto()
                 {
                     Id = exchange.Id,
-                    CustomerCardId = exchange.CustomerCardId == 0 ? new int?() : exchange.CustomerCardId,
+                    CustomerCardId = exchange.CustomerCardId == 0 ? (int?)null : exchange.CustomerCardId,
                     CustomerId = exchange.CustomerId,
                     Detail = exchange.Detail.Select(r => new SaleProviderExchangeDetailDto()
                     {
